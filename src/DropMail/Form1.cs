@@ -403,7 +403,7 @@ namespace DropMail
 			sc.Port      = int.Parse(Properties.Settings.Default.Port_No);	//ポート番号
 			sc.Timeout   = 60000;		//タイムアウト
 			sc.Credentials = new System.Net.NetworkCredential(Properties.Settings.Default.UserID,Properties.Settings.Default.Password);
-            sc.ServicePoint.MaxIdleTime = 1;
+            if (Type.GetType("Mono.Runtime") == null) sc.ServicePoint.MaxIdleTime = 1;
 			sc.EnableSsl = false;		//SSL非対応
             
             //注意書き

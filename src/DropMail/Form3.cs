@@ -82,7 +82,7 @@ namespace DropMail
             //接続時の資格情報を渡す
             sc.Credentials = new NetworkCredential(Properties.Settings.Default.UserID, Properties.Settings.Default.Password); //認証パスワード
             //接続の活性状態が続く最大時間を設定
-            sc.ServicePoint.MaxIdleTime = 1;
+            if (Type.GetType("Mono.Runtime") == null) sc.ServicePoint.MaxIdleTime = 1;
             //SSLを使用しない
             sc.EnableSsl = false;
 

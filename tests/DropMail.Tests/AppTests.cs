@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,7 +15,15 @@ namespace DropMail.Tests
     {
         public AppTests()
         {
-            Settings.Default.Reset();
+            ResetSettings();
+        }
+
+        //Mono の Reset() は保存済みの値を既定値に戻さないため、既定値を書いて保存する
+        internal static void ResetSettings()
+        {
+            foreach (SettingsProperty property in Settings.Default.Properties)
+                Settings.Default[property.Name] = TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString((string)property.DefaultValue);
+            Settings.Default.Save();
         }
 
         public void Dispose()
@@ -28,7 +38,7 @@ namespace DropMail.Tests
         }
 
         //モーダル画面が開いたら action を実行する
-        internal static void WhenShown<T>(Action<T> action) where T : Form
+        internal static Timer WhenShown<T>(Action<T> action) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -43,6 +53,7 @@ namespace DropMail.Tests
                     }
             };
             timer.Start();
+            return timer;
         }
 
         internal static Form1 ShowForm1()

@@ -1,0 +1,305 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Mail;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using DropMail.Properties;
+using MimeKit;
+using Xunit;
+using static DropMail.Tests.AppTests;
+
+namespace DropMail.Tests
+{
+    public class SendTests : IDisposable
+    {
+        //SMTPサーバーは Python の smtpd (DebuggingServer): 受けたメールを1行ずつ repr で標準出力に出す
+        readonly Process smtpd;
+        readonly List<MimeMessage> received = new List<MimeMessage>();
+        StringBuilder receiving;
+        readonly string logFile = AppDomain.CurrentDomain.BaseDirectory + "SendLog.csv";
+        readonly string photo = Path.Combine(Path.GetTempPath(), "photo.png");
+        readonly List<string> captions = new List<string>();
+        readonly System.Windows.Forms.Timer messageCloser = new System.Windows.Forms.Timer { Interval = 100 };
+
+        public SendTests()
+        {
+            int port = ClosedPort();
+            smtpd = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:" + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            });
+            smtpd.OutputDataReceived += (s, e) => Receive(e.Data);
+            smtpd.BeginOutputReadLine();
+            smtpd.BeginErrorReadLine();
+            PumpUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
+
+            ResetSettings();
+            Settings.Default.MyName = "Taro";
+            Settings.Default.MyAddress = "taro@example.com";
+            Settings.Default.SMTP_Name = "127.0.0.1";
+            Settings.Default.Port_No = port.ToString();
+            Settings.Default.UserID = "taro";
+            Settings.Default.Password = "secret";
+            Settings.Default.SendName = "Hanako";
+            Settings.Default.Send_Address = "hanako@example.com";
+            Settings.Default.Title_Txt = "写真";
+            Settings.Default.Contents_Txt = "写真を送ります";
+            Settings.Default.Save();
+            File.Delete(logFile);
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(2, 2))
+                image.Save(photo, System.Drawing.Imaging.ImageFormat.Png);
+            //メッセージボックスは表示されたら題名を記録して閉じる
+            messageCloser.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.Visible && form.GetType().Assembly == typeof(Form).Assembly)
+                    {
+                        captions.Add(form.Text);
+                        form.Close();
+                    }
+            };
+            messageCloser.Start();
+        }
+
+        public void Dispose()
+        {
+            messageCloser.Dispose();
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                form.Dispose();
+            smtpd.Kill();
+        }
+
+        void Receive(string line)
+        {
+            if (line == "---------- MESSAGE FOLLOWS ----------")
+                receiving = new StringBuilder();
+            else if (line == "------------ END MESSAGE ------------")
+                lock (received)
+                    received.Add(MimeMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(receiving.ToString()))));
+            else if (receiving != null && line.StartsWith("b"))
+                receiving.Append(line.Substring(2, line.Length - 3).Replace("\\'", "'").Replace("\\\\", "\\")).Append("\r\n");
+        }
+
+        MimeMessage[] Received(int count)
+        {
+            PumpUntil(() => { lock (received) return received.Count >= count; });
+            Thread.Sleep(200);
+            lock (received)
+                return received.ToArray();
+        }
+
+        static void PumpUntil(Func<bool> done)
+        {
+            DateTime limit = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < limit)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        static DragEventArgs DragArgs(DataObject data)
+        {
+            return new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+        }
+
+        static void Raise(Control control, string method, DragEventArgs args)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+        }
+
+        void Drop(Form1 form)
+        {
+            Raise(Find<PictureBox>(form, "pictureBox1"), "OnDragDrop", DragArgs(new DataObject(DataFormats.FileDrop, new[] { photo })));
+        }
+
+        string[] LogLines()
+        {
+            return File.ReadAllLines(logFile, Encoding.GetEncoding("shift_jis"));
+        }
+
+        static int ClosedPort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void Send_DroppedFileArrivesAsMailAndIsLogged()
+        {
+            Settings.Default.SendCount = 3;
+            Form1 form = ShowForm1();
+
+            Drop(form);
+            PumpUntil(() => form.Text != "DropMail [送信中]");
+
+            MimeMessage mail = Received(1).Single();
+            Assert.Equal("\"Taro\" <taro@example.com>", mail.From.ToString());
+            Assert.Equal("\"Hanako\" <hanako@example.com>", mail.To.ToString());
+            Assert.Equal("写真 <No.3>", mail.Subject);
+            Assert.StartsWith("写真を送ります", mail.TextBody);
+            Assert.Contains("送信元IP：", mail.TextBody);
+            MimePart attached = (MimePart)mail.Attachments.Single();
+            Assert.Equal("photo.png", attached.FileName);
+            MemoryStream content = new MemoryStream();
+            attached.Content.DecodeTo(content);
+            Assert.Equal(File.ReadAllBytes(photo), content.ToArray());
+
+            Assert.Equal("DropMail [完了:3]", form.Text);
+            string[] log = LogLines();
+            Assert.Single(log);
+            Assert.StartsWith("3,", log[0]);
+            Assert.EndsWith(",正常送信,hanako@example.com," + photo, log[0]);
+            Settings.Default.Reload();
+            Assert.Equal(4, Settings.Default.SendCount);
+            Assert.True(Find<Button>(form, "btn_Setting").Enabled);
+            Assert.True(Find<Button>(form, "btn_End").Enabled);
+            Assert.False(Find<Button>(form, "button2").Enabled);
+        }
+
+        [Fact]
+        public void DragEnter_AcceptsFilesOnly()
+        {
+            PictureBox picture = Find<PictureBox>(ShowForm1(), "pictureBox1");
+            DragEventArgs file = DragArgs(new DataObject(DataFormats.FileDrop, new[] { photo }));
+            DragEventArgs text = DragArgs(new DataObject(DataFormats.Text, "photo"));
+
+            Raise(picture, "OnDragEnter", file);
+            Raise(picture, "OnDragEnter", text);
+
+            Assert.Equal(DragDropEffects.All, file.Effect);
+            Assert.Equal(DragDropEffects.None, text.Effect);
+        }
+
+        [Fact]
+        public void Send_MissingSettingShowsSettingErrorAndSendsNothing()
+        {
+            Settings.Default.MyAddress = "";
+            Form1 form = ShowForm1();
+
+            Drop(form);
+            Thread.Sleep(500);
+            Application.DoEvents();
+
+            Assert.Equal(new[] { "設定エラー" }, captions);
+            Assert.Empty(received);
+            Assert.Equal("DropMail", form.Text);
+        }
+
+        [Fact]
+        public void Send_NoServerLogsErrorAndKeepsCount()
+        {
+            Settings.Default.Port_No = ClosedPort().ToString();
+            Settings.Default.SendCount = 5;
+            Form1 form = ShowForm1();
+
+            Drop(form);
+            PumpUntil(() => form.Text != "DropMail [送信中]");
+
+            Assert.Equal("DropMail [エラー:5]", form.Text);
+            Assert.EndsWith(",送信エラー,hanako@example.com," + photo, LogLines().Single());
+            Settings.Default.Reload();
+            Assert.Equal(5, Settings.Default.SendCount);
+            Assert.True(Find<Button>(form, "btn_End").Enabled);
+        }
+
+        [Fact]
+        public void Cancel_DuringSendResetsWindow()
+        {
+            Form1 form = ShowForm1();
+            Drop(form);
+            Assert.True(Find<Button>(form, "button2").Enabled);
+
+            Find<Button>(form, "button2").PerformClick();
+
+            Assert.False(Find<Button>(form, "button2").Enabled);
+            Assert.True(Find<Button>(form, "btn_Setting").Enabled);
+            Assert.True(Find<Button>(form, "btn_End").Enabled);
+            Assert.True(Find<PictureBox>(form, "pictureBox1").AllowDrop);
+            Assert.Null(Find<PictureBox>(form, "pictureBox1").ImageLocation);
+            PumpUntil(() => form.Text != "DropMail [送信中]");
+        }
+
+        [Fact]
+        public void Cancel_CancelledCompletionIsLogged()
+        {
+            Settings.Default.SendFileName = photo;
+            Settings.Default.SendCount = 7;
+            Form1 form = ShowForm1();
+            MailMessage msg = new MailMessage("taro@example.com", "hanako@example.com", "写真 <No.7>", "");
+
+            typeof(Form1).GetMethod("sc_SendCompleted", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { null, new AsyncCompletedEventArgs(null, true, msg) });
+
+            Assert.Equal("DropMail [中止:7]", form.Text);
+            Assert.StartsWith("7,", LogLines()[0]);
+            Assert.EndsWith(",送信中止,hanako@example.com," + photo, LogLines()[0]);
+        }
+
+        [Fact]
+        public void Regist_AfterTenSendsRegistersThenSendsTheFile()
+        {
+            Settings.Default.SendCount = 11;
+            Form1 form = ShowForm1();
+            WhenShown<Form3>(f3 => Find<Button>(f3, "btn_Regist").PerformClick());
+
+            Drop(form);
+            PumpUntil(() => form.Text != "DropMail [送信中]");
+
+            MimeMessage[] mails = Received(2);
+            Assert.Equal(2, mails.Length);
+            MimeMessage regist = mails[0];
+            Assert.Equal("register@dropmail.example", regist.To.ToString());
+            Assert.Contains("MyAddress : taro@example.com", regist.TextBody);
+            Assert.Contains("SMTP_Name : 127.0.0.1", regist.TextBody);
+            Assert.Equal("写真 <No.11>", mails[1].Subject);
+            Settings.Default.Reload();
+            Assert.Equal("yes", Settings.Default.Mail);
+        }
+
+        [Fact]
+        public void Regist_NotAskedBeforeEleventhSend()
+        {
+            Settings.Default.SendCount = 10;
+            Form1 form = ShowForm1();
+            bool asked = false;
+            System.Windows.Forms.Timer watch = WhenShown<Form3>(f3 => { asked = true; f3.Close(); });
+
+            Drop(form);
+            PumpUntil(() => form.Text != "DropMail [送信中]");
+            watch.Dispose();
+
+            Assert.False(asked);
+            Assert.Equal("写真 <No.10>", Received(1).Single().Subject);
+        }
+
+        [Fact]
+        public void Regist_QuitLeavesMailNo()
+        {
+            Settings.Default.SendCount = 11;
+            Form1 form = ShowForm1();
+            WhenShown<Form3>(f3 => Find<Button>(f3, "btn_Quit").PerformClick());
+
+            Drop(form);
+            PumpUntil(() => form.Text != "DropMail [送信中]");
+
+            Assert.Equal("写真 <No.11>", Received(1).Single().Subject);
+            Settings.Default.Reload();
+            Assert.Equal("no", Settings.Default.Mail);
+        }
+    }
+}
