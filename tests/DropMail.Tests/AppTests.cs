@@ -1,8 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using DropMail.Properties;
 using Xunit;
@@ -56,6 +59,40 @@ namespace DropMail.Tests
             return timer;
         }
 
+        internal static void PumpUntil(Func<bool> done)
+        {
+            DateTime limit = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < limit)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        internal static int ClosedPort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        //python3 でサーバーを起動し、port で接続を受けるまで待つ
+        internal static Process StartPython(string arguments, int port)
+        {
+            Process server = Process.Start(new ProcessStartInfo("python3", arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            });
+            server.BeginErrorReadLine();
+            PumpUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
+            return server;
+        }
+
         internal static Form1 ShowForm1()
         {
             Form1 form = new Form1();
@@ -76,6 +113,47 @@ namespace DropMail.Tests
             Assert.NotNull(Find<PictureBox>(form, "pictureBox1").Image);
             Settings.Default.Reload();
             Assert.Equal(AppDomain.CurrentDomain.BaseDirectory, Settings.Default.App_Path);
+        }
+
+        [Fact]
+        public void Start_StoresPublicIPFromCheckIPService()
+        {
+            int port = ClosedPort();
+            string stub = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/checkip.py");
+            Process checkip = StartPython(stub + " " + port, port);
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            try
+            {
+                ShowForm1();
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                checkip.Kill();
+            }
+
+            Settings.Default.Reload();
+            Assert.Equal("127.0.0.1", Settings.Default.MyIP);
+        }
+
+        [Fact]
+        public void Start_CheckIPFailureStoresNotAvailable()
+        {
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ClosedPort());
+            try
+            {
+                ShowForm1();
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+
+            Settings.Default.Reload();
+            Assert.Equal("取得不可3", Settings.Default.MyIP);
+            Assert.NotEqual("", Settings.Default.ErrMsg);
         }
 
         static readonly string[] SettingNames = { "MyName", "MyAddress", "SMTP_Name", "Port_No", "UserID",

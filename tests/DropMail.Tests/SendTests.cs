@@ -32,16 +32,9 @@ namespace DropMail.Tests
         public SendTests()
         {
             int port = ClosedPort();
-            smtpd = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:" + port)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            });
+            smtpd = StartPython("-u -m smtpd -n -c DebuggingServer 127.0.0.1:" + port, port);
             smtpd.OutputDataReceived += (s, e) => Receive(e.Data);
             smtpd.BeginOutputReadLine();
-            smtpd.BeginErrorReadLine();
-            PumpUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
 
             ResetSettings();
             Settings.Default.MyName = "Taro";
@@ -98,17 +91,6 @@ namespace DropMail.Tests
                 return received.ToArray();
         }
 
-        static void PumpUntil(Func<bool> done)
-        {
-            DateTime limit = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < limit)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(done());
-        }
-
         static DragEventArgs DragArgs(DataObject data)
         {
             return new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
@@ -127,15 +109,6 @@ namespace DropMail.Tests
         string[] LogLines()
         {
             return File.ReadAllLines(logFile, Encoding.GetEncoding("shift_jis"));
-        }
-
-        static int ClosedPort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         [Fact]
