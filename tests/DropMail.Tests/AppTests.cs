@@ -31,6 +31,11 @@ namespace DropMail.Tests
 
         public void Dispose()
         {
+            DisposeForms();
+        }
+
+        internal static void DisposeForms()
+        {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 form.Dispose();
         }

@@ -67,8 +67,7 @@ namespace DropMail.Tests
         public void Dispose()
         {
             messageCloser.Dispose();
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                form.Dispose();
+            DisposeForms();
             smtpd.Kill();
         }
 
@@ -106,6 +105,13 @@ namespace DropMail.Tests
             Raise(Find<PictureBox>(form, "pictureBox1"), "OnDragDrop", DragArgs(new DataObject(DataFormats.FileDrop, new[] { photo })));
         }
 
+        //ドロップして送信の完了（タイトルが [送信中] でなくなる）まで待つ
+        void DropAndWait(Form1 form)
+        {
+            Drop(form);
+            PumpUntil(() => form.Text != "DropMail [送信中]");
+        }
+
         string[] LogLines()
         {
             return File.ReadAllLines(logFile, Encoding.GetEncoding("shift_jis"));
@@ -117,8 +123,7 @@ namespace DropMail.Tests
             Settings.Default.SendCount = 3;
             Form1 form = ShowForm1();
 
-            Drop(form);
-            PumpUntil(() => form.Text != "DropMail [送信中]");
+            DropAndWait(form);
 
             MimeMessage mail = Received(1).Single();
             Assert.Equal("\"Taro\" <taro@example.com>", mail.From.ToString());
@@ -180,8 +185,7 @@ namespace DropMail.Tests
             Settings.Default.SendCount = 5;
             Form1 form = ShowForm1();
 
-            Drop(form);
-            PumpUntil(() => form.Text != "DropMail [送信中]");
+            DropAndWait(form);
 
             Assert.Equal("DropMail [エラー:5]", form.Text);
             Assert.EndsWith(",送信エラー,hanako@example.com," + photo, LogLines().Single());
@@ -219,8 +223,9 @@ namespace DropMail.Tests
                 .Invoke(form, new object[] { null, new AsyncCompletedEventArgs(null, true, msg) });
 
             Assert.Equal("DropMail [中止:7]", form.Text);
-            Assert.StartsWith("7,", LogLines()[0]);
-            Assert.EndsWith(",送信中止,hanako@example.com," + photo, LogLines()[0]);
+            string cancelled = LogLines()[0];
+            Assert.StartsWith("7,", cancelled);
+            Assert.EndsWith(",送信中止,hanako@example.com," + photo, cancelled);
         }
 
         [Fact]
@@ -230,8 +235,7 @@ namespace DropMail.Tests
             Form1 form = ShowForm1();
             WhenShown<Form3>(f3 => Find<Button>(f3, "btn_Regist").PerformClick());
 
-            Drop(form);
-            PumpUntil(() => form.Text != "DropMail [送信中]");
+            DropAndWait(form);
 
             MimeMessage[] mails = Received(2);
             Assert.Equal(2, mails.Length);
@@ -252,8 +256,7 @@ namespace DropMail.Tests
             bool asked = false;
             System.Windows.Forms.Timer watch = WhenShown<Form3>(f3 => { asked = true; f3.Close(); });
 
-            Drop(form);
-            PumpUntil(() => form.Text != "DropMail [送信中]");
+            DropAndWait(form);
             watch.Dispose();
 
             Assert.False(asked);
@@ -267,8 +270,7 @@ namespace DropMail.Tests
             Form1 form = ShowForm1();
             WhenShown<Form3>(f3 => Find<Button>(f3, "btn_Quit").PerformClick());
 
-            Drop(form);
-            PumpUntil(() => form.Text != "DropMail [送信中]");
+            DropAndWait(form);
 
             Assert.Equal("写真 <No.11>", Received(1).Single().Subject);
             Settings.Default.Reload();
