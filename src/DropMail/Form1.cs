@@ -404,7 +404,7 @@ namespace DropMail
 			sc.Timeout   = 60000;		//タイムアウト
 			sc.Credentials = new System.Net.NetworkCredential(Properties.Settings.Default.UserID,Properties.Settings.Default.Password);
             if (Type.GetType("Mono.Runtime") == null) sc.ServicePoint.MaxIdleTime = 1;
-			sc.EnableSsl = false;		//SSL非対応
+			sc.EnableSsl = true;		//SSL(STARTTLS)で送信
             
             //注意書き
             lbl_Mess.Text = "メールを送信しています..." + Environment.NewLine + ""; 

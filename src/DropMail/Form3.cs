@@ -83,8 +83,8 @@ namespace DropMail
             sc.Credentials = new NetworkCredential(Properties.Settings.Default.UserID, Properties.Settings.Default.Password); //認証パスワード
             //接続の活性状態が続く最大時間を設定
             if (Type.GetType("Mono.Runtime") == null) sc.ServicePoint.MaxIdleTime = 1;
-            //SSLを使用しない
-            sc.EnableSsl = false;
+            //SSL(STARTTLS)を使用する
+            sc.EnableSsl = true;
 
             //送信
             sc.SendAsync(message, message);

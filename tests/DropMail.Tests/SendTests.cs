@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Mail;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -20,9 +21,10 @@ namespace DropMail.Tests
 {
     public class SendTests : IDisposable
     {
-        //SMTPサーバーは Python の smtpd (DebuggingServer): 受けたメールを1行ずつ repr で標準出力に出す
+        //SMTPサーバーは smtp_tls.py: STARTTLS と AUTH を受け、認証とメールを TLS の有無とともに標準出力に出す
         readonly Process smtpd;
         readonly List<MimeMessage> received = new List<MimeMessage>();
+        readonly List<string> transcript = new List<string>();
         StringBuilder receiving;
         readonly string logFile = AppDomain.CurrentDomain.BaseDirectory + "SendLog.csv";
         readonly string photo = Path.Combine(Path.GetTempPath(), "photo.png");
@@ -32,7 +34,10 @@ namespace DropMail.Tests
         public SendTests()
         {
             int port = ClosedPort();
-            smtpd = StartPython("-u -m smtpd -n -c DebuggingServer 127.0.0.1:" + port, port);
+            string cert = Path.Combine(Path.GetTempPath(), "dropmail-test-smtp.pem");
+            smtpd = StartPython("-u " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../smtp_tls.py") + " " + port + " " + cert, port);
+            string trusted = new X509Certificate(cert).GetCertHashString();
+            ServicePointManager.ServerCertificateValidationCallback = (s, certificate, chain, errors) => certificate.GetCertHashString() == trusted;
             smtpd.OutputDataReceived += (s, e) => Receive(e.Data);
             smtpd.BeginOutputReadLine();
 
@@ -69,17 +74,23 @@ namespace DropMail.Tests
             messageCloser.Dispose();
             DisposeForms();
             smtpd.Kill();
+            ServicePointManager.ServerCertificateValidationCallback = null;
         }
 
         void Receive(string line)
         {
-            if (line == "---------- MESSAGE FOLLOWS ----------")
+            if (line == null)
+                return;
+            if (line.StartsWith("AUTH ") || line.StartsWith("---------- MESSAGE FOLLOWS "))
+                lock (received)
+                    transcript.Add(line);
+            if (line.StartsWith("---------- MESSAGE FOLLOWS "))
                 receiving = new StringBuilder();
             else if (line == "------------ END MESSAGE ------------")
                 lock (received)
-                    received.Add(MimeMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(receiving.ToString()))));
-            else if (receiving != null && line.StartsWith("b"))
-                receiving.Append(line.Substring(2, line.Length - 3).Replace("\\'", "'").Replace("\\\\", "\\")).Append("\r\n");
+                    received.Add(MimeMessage.Load(new MemoryStream(Encoding.UTF8.GetBytes(receiving.ToString()))));
+            else if (receiving != null)
+                receiving.Append(line).Append("\r\n");
         }
 
         MimeMessage[] Received(int count)
@@ -246,6 +257,20 @@ namespace DropMail.Tests
             Assert.Equal("写真 <No.11>", mails[1].Subject);
             Settings.Default.Reload();
             Assert.Equal("yes", Settings.Default.Mail);
+        }
+
+        [Fact]
+        public void Send_CredentialsAndMailsGoOnlyOverTls()
+        {
+            Settings.Default.SendCount = 11;
+            Form1 form = ShowForm1();
+            WhenShown<Form3>(f3 => Find<Button>(f3, "btn_Regist").PerformClick());
+
+            DropAndWait(form);
+            Received(2);
+
+            string[] session = { "AUTH tls=True taro secret", "---------- MESSAGE FOLLOWS tls=True ----------" };
+            Assert.Equal(session.Concat(session), transcript);
         }
 
         [Fact]
