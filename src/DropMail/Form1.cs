@@ -444,7 +444,7 @@ namespace DropMail
                 StreamWriter sw = new StreamWriter(@Properties.Settings.Default.App_Path + Properties.Settings.Default.LogFileName, true, System.Text.Encoding.GetEncoding("shift_jis"));
                 sw.Write(Properties.Settings.Default.SendCount + "," + Convert.ToDateTime(DateTime.Now) + ",送信中止," +
                     Properties.Settings.Default.Send_Address + "," + Properties.Settings.Default.SendFileName + Environment.NewLine +
-                    "," + Properties.Settings.Default.MyIP );
+                    "," + Properties.Settings.Default.MyIP + Environment.NewLine);
                 sw.Close();
 			}else{
                 //送信エラー
