@@ -235,6 +235,7 @@ namespace DropMail
 						HttpWebResponse res1 = (HttpWebResponse)we.Response;
 						Console.WriteLine(res1.ResponseUri);
 						MessageBox.Show("IPが確認出来ません！" + Environment.NewLine + res1.StatusCode);
+						res1.Close();
 					}
 					//IP取得関連ERRORINFO保存
 					Properties.Settings.Default.ErrMsg = we.Message;
