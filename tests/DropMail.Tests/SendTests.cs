@@ -25,6 +25,8 @@ namespace DropMail.Tests
         readonly Process smtpd;
         readonly List<MimeMessage> received = new List<MimeMessage>();
         readonly List<string> transcript = new List<string>();
+        //認証とメールが TLS で届いた1回の送信
+        static readonly string[] TlsSession = { "AUTH tls=True taro secret", "---------- MESSAGE FOLLOWS tls=True ----------" };
         StringBuilder receiving;
         readonly string logFile = AppDomain.CurrentDomain.BaseDirectory + "SendLog.csv";
         readonly string photo = Path.Combine(Path.GetTempPath(), "photo.png");
@@ -147,6 +149,7 @@ namespace DropMail.Tests
             MemoryStream content = new MemoryStream();
             attached.Content.DecodeTo(content);
             Assert.Equal(File.ReadAllBytes(photo), content.ToArray());
+            Assert.Equal(TlsSession, transcript);
 
             Assert.Equal("DropMail [完了:3]", form.Text);
             string[] log = LogLines();
@@ -255,22 +258,9 @@ namespace DropMail.Tests
             Assert.Contains("MyAddress : taro@example.com", regist.TextBody);
             Assert.Contains("SMTP_Name : 127.0.0.1", regist.TextBody);
             Assert.Equal("写真 <No.11>", mails[1].Subject);
+            Assert.Equal(TlsSession.Concat(TlsSession), transcript);
             Settings.Default.Reload();
             Assert.Equal("yes", Settings.Default.Mail);
-        }
-
-        [Fact]
-        public void Send_CredentialsAndMailsGoOnlyOverTls()
-        {
-            Settings.Default.SendCount = 11;
-            Form1 form = ShowForm1();
-            WhenShown<Form3>(f3 => Find<Button>(f3, "btn_Regist").PerformClick());
-
-            DropAndWait(form);
-            Received(2);
-
-            string[] session = { "AUTH tls=True taro secret", "---------- MESSAGE FOLLOWS tls=True ----------" };
-            Assert.Equal(session.Concat(session), transcript);
         }
 
         [Fact]
