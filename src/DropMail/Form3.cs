@@ -41,14 +41,14 @@ namespace DropMail
         {
 
             //送信元アドレスを作成
-            string filepath = Properties.Settings.Default.MyName + " <" + Properties.Settings.Default.MyAddress + ">";
+            string sndFrom = Properties.Settings.Default.MyName + " <" + Properties.Settings.Default.MyAddress + ">";
 
             //メッセージ作成
             MailMessage message = new MailMessage();
 
 
             //送信元アドレス
-            message.From = new MailAddress(filepath);
+            message.From = new MailAddress(sndFrom);
 
 
             //宛先
