@@ -15,7 +15,7 @@ namespace DropMail
 	public class Form1 : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Button button1;
-		private System.Windows.Forms.Button button2;
+		private System.Windows.Forms.Button btn_Cancel;
 		private System.Windows.Forms.Button btn_End;
 		private System.Windows.Forms.Button btn_Setting;
 		private System.Windows.Forms.PictureBox pictureBox1;
@@ -57,7 +57,7 @@ namespace DropMail
 		private void InitializeComponent()
 		{
 			this.button1 = new System.Windows.Forms.Button();
-			this.button2 = new System.Windows.Forms.Button();
+			this.btn_Cancel = new System.Windows.Forms.Button();
 			this.btn_End = new System.Windows.Forms.Button();
 			this.btn_Setting = new System.Windows.Forms.Button();
 			this.lbl_Mess = new System.Windows.Forms.Label();
@@ -73,16 +73,16 @@ namespace DropMail
 			this.button1.Size = new System.Drawing.Size(75, 23);
 			this.button1.TabIndex = 6;
 			// 
-			// button2
+			// btn_Cancel
 			// 
-			this.button2.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(128)));
-			this.button2.Location = new System.Drawing.Point(-1, -1);
-			this.button2.Name = "button2";
-			this.button2.Size = new System.Drawing.Size(70, 25);
-			this.button2.TabIndex = 1;
-			this.button2.Text = "送信中止";
-			this.button2.UseVisualStyleBackColor = true;
-			this.button2.Click += new System.EventHandler(this.button2_Click);
+			this.btn_Cancel.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(128)));
+			this.btn_Cancel.Location = new System.Drawing.Point(-1, -1);
+			this.btn_Cancel.Name = "btn_Cancel";
+			this.btn_Cancel.Size = new System.Drawing.Size(70, 25);
+			this.btn_Cancel.TabIndex = 1;
+			this.btn_Cancel.Text = "送信中止";
+			this.btn_Cancel.UseVisualStyleBackColor = true;
+			this.btn_Cancel.Click += new System.EventHandler(this.btn_Cancel_Click);
 			// 
 			// btn_End
 			// 
@@ -149,7 +149,7 @@ namespace DropMail
 			this.Controls.Add(this.lbl_Mess);
 			this.Controls.Add(this.btn_Setting);
 			this.Controls.Add(this.btn_End);
-			this.Controls.Add(this.button2);
+			this.Controls.Add(this.btn_Cancel);
 			this.Controls.Add(this.button1);
 			this.Controls.Add(this.pictureBox1);
 			this.Controls.Add(this.textBox1);
@@ -186,7 +186,7 @@ namespace DropMail
 			//ラベル文字修正
 			lbl_Mess.Text = "ここに送信したい画像を" + Environment.NewLine + "　　 入れてください";
 			//送信中止 初期非表示
-			button2.Enabled = false;
+			btn_Cancel.Enabled = false;
 			//AppPathの保存
 			Properties.Settings.Default.App_Path = AppDomain.CurrentDomain.BaseDirectory;	//AppPath取得
 			Properties.Settings.Default.Save();
@@ -325,7 +325,7 @@ namespace DropMail
 							if(Properties.Settings.Default.UserID != ""){
 								if(Properties.Settings.Default.Password != ""){
 									if(Properties.Settings.Default.Send_Address != ""){
-										UserResist();		//登録ユーザーのチェック
+										UserRegist();		//登録ユーザーのチェック
 										SendMail_Exec();	//メール送信
 										this.Text = "DropMail [送信中]";
 										pictureBox1.AllowDrop = false;
@@ -367,7 +367,7 @@ namespace DropMail
 			//No.取得
 			int iSND_CNT = Properties.Settings.Default.SendCount;
 			//送信中止表示
-			button2.Enabled = true;
+			btn_Cancel.Enabled = true;
 			btn_Setting.Enabled = false;
 			btn_End.Enabled = false;
 			
@@ -417,14 +417,14 @@ namespace DropMail
 
 
 		//送信中止ボタン(送信中止有効化時)
-		private void button2_Click(object sender, System.EventArgs e){
+		private void btn_Cancel_Click(object sender, System.EventArgs e){
 			if(sc != null)
 				sc.SendAsyncCancel();
 			pictureBox1.ImageLocation = null;
 			pictureBox1.AllowDrop = true;
             lbl_Mess.Text = "ここに送信したい画像を" + Environment.NewLine + "　　 入れてください";
             lbl_Mess.Parent = pictureBox1;
-			button2.Enabled = false;
+			btn_Cancel.Enabled = false;
 			btn_Setting.Enabled = true;
 			btn_End.Enabled = true;
 		}
@@ -487,7 +487,7 @@ namespace DropMail
 
 			msg.Dispose();
 
-			button2.Enabled = false;
+			btn_Cancel.Enabled = false;
 			btn_Setting.Enabled = true;
 			btn_End.Enabled = true;
 		}
@@ -519,7 +519,7 @@ namespace DropMail
 		}
 
 		//登録ユーザー枠チェック
-		private void UserResist(){
+		private void UserRegist(){
 			//会社名のチェック
 			if(Properties.Settings.Default.Mail == "no"){
 				//送信回数チェック
@@ -530,7 +530,7 @@ namespace DropMail
 					f3.Dispose();													//オブジェクトの開放
 				}//送信回数
 			} //会社名
-		}//end UserResist
+		}//end UserRegist
 
 	}
 }

@@ -160,7 +160,7 @@ namespace DropMail.Tests
             Assert.Equal(4, Settings.Default.SendCount);
             Assert.True(Find<Button>(form, "btn_Setting").Enabled);
             Assert.True(Find<Button>(form, "btn_End").Enabled);
-            Assert.False(Find<Button>(form, "button2").Enabled);
+            Assert.False(Find<Button>(form, "btn_Cancel").Enabled);
         }
 
         [Fact]
@@ -213,11 +213,11 @@ namespace DropMail.Tests
         {
             Form1 form = ShowForm1();
             Drop(form);
-            Assert.True(Find<Button>(form, "button2").Enabled);
+            Assert.True(Find<Button>(form, "btn_Cancel").Enabled);
 
-            Find<Button>(form, "button2").PerformClick();
+            Find<Button>(form, "btn_Cancel").PerformClick();
 
-            Assert.False(Find<Button>(form, "button2").Enabled);
+            Assert.False(Find<Button>(form, "btn_Cancel").Enabled);
             Assert.True(Find<Button>(form, "btn_Setting").Enabled);
             Assert.True(Find<Button>(form, "btn_End").Enabled);
             Assert.True(Find<PictureBox>(form, "pictureBox1").AllowDrop);
