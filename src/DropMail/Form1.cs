@@ -214,7 +214,7 @@ namespace DropMail
 					
 					//アクセス許可確認出来ない時
 					string status01 = res.StatusCode.ToString();
-					string status02 = res.StatusDescription.ToString();
+					string status02 = res.StatusDescription;
 					if(status01 == "OK"){
 						if(status02 == "OK"){
 							Check_IP();		//存在IP確認（テキストファイル作成）
@@ -252,8 +252,7 @@ namespace DropMail
 
 		//存在IPテキストファイルの読み込み
 		private void Check_IP(){
-            string temp;
-            temp = AppDomain.CurrentDomain.BaseDirectory + "temp.txt";
+            string temp = AppDomain.CurrentDomain.BaseDirectory + "temp.txt";
 
             WebClient wc = new WebClient();
             wc.DownloadFile("http://checkip.dyndns.org/", temp);
@@ -273,14 +272,12 @@ namespace DropMail
 			
 			//存在IP取得
 			int temp_int = textBox1.Text.IndexOf(":");
-			Console.WriteLine(textBox1.Text.IndexOf(":"));			//文字数
-			string temp_str = textBox1.Text;
-			textBox1.Text = temp_str.Remove(0,temp_int + 1 + 1);
+			Console.WriteLine(temp_int);			//文字数
+			textBox1.Text = textBox1.Text.Remove(0,temp_int + 1 + 1);
 
 			//リモートのIP取得
 			temp_int = textBox1.Text.IndexOf("<");
-			temp_str = textBox1.Text;
-			Properties.Settings.Default.MyIP = temp_str.Remove(temp_int,textBox1.Text.Length-temp_int);
+			Properties.Settings.Default.MyIP = textBox1.Text.Remove(temp_int,textBox1.Text.Length-temp_int);
 			Properties.Settings.Default.Save();
 		}
 
@@ -408,7 +405,7 @@ namespace DropMail
 			sc.EnableSsl = true;		//SSL(STARTTLS)で送信
             
             //注意書き
-            lbl_Mess.Text = "メールを送信しています..." + Environment.NewLine + ""; 
+            lbl_Mess.Text = "メールを送信しています..." + Environment.NewLine; 
 
 			//メール送信(非同期)
 			sc.SendAsync(msg,msg);		//非同期
@@ -442,8 +439,8 @@ namespace DropMail
                 lbl_Mess.Parent = pictureBox1;
                 this.Text = "DropMail [中止:" + Properties.Settings.Default.SendCount + "]";
                 //ログ出力
-                StreamWriter sw = new StreamWriter(@Properties.Settings.Default.App_Path + Properties.Settings.Default.LogFileName, true, System.Text.Encoding.GetEncoding("shift_jis"));
-                sw.Write(Properties.Settings.Default.SendCount + "," + Convert.ToDateTime(DateTime.Now) + ",送信中止," +
+                StreamWriter sw = new StreamWriter(Properties.Settings.Default.App_Path + Properties.Settings.Default.LogFileName, true, System.Text.Encoding.GetEncoding("shift_jis"));
+                sw.Write(Properties.Settings.Default.SendCount + "," + DateTime.Now + ",送信中止," +
                     Properties.Settings.Default.Send_Address + "," + Properties.Settings.Default.SendFileName + Environment.NewLine +
                     "," + Properties.Settings.Default.MyIP + Environment.NewLine);
                 sw.Close();
@@ -458,8 +455,8 @@ namespace DropMail
                     lbl_Mess.Parent = pictureBox1;
                     this.Text = "DropMail [エラー:" + Properties.Settings.Default.SendCount + "]";
                     //ログ出力
-                    StreamWriter sw = new StreamWriter(@Properties.Settings.Default.App_Path + Properties.Settings.Default.LogFileName, true, System.Text.Encoding.GetEncoding("shift_jis"));
-                    sw.Write(Properties.Settings.Default.SendCount + "," + Convert.ToDateTime(DateTime.Now) + ",送信エラー," +
+                    StreamWriter sw = new StreamWriter(Properties.Settings.Default.App_Path + Properties.Settings.Default.LogFileName, true, System.Text.Encoding.GetEncoding("shift_jis"));
+                    sw.Write(Properties.Settings.Default.SendCount + "," + DateTime.Now + ",送信エラー," +
                         Properties.Settings.Default.Send_Address + "," + Properties.Settings.Default.SendFileName + Environment.NewLine);
                     sw.Close();
                 }else{
@@ -473,14 +470,12 @@ namespace DropMail
                     this.Text = "DropMail [完了:" + Properties.Settings.Default.SendCount + "]";
                     //ログ出力
 					Console.WriteLine(Properties.Settings.Default.App_Path + Properties.Settings.Default.LogFileName);
-                    StreamWriter sw = new StreamWriter(@Properties.Settings.Default.App_Path + Properties.Settings.Default.LogFileName, true, System.Text.Encoding.GetEncoding("shift_jis"));
-                    sw.Write(Properties.Settings.Default.SendCount + "," + Convert.ToDateTime(DateTime.Now) + ",正常送信," +
+                    StreamWriter sw = new StreamWriter(Properties.Settings.Default.App_Path + Properties.Settings.Default.LogFileName, true, System.Text.Encoding.GetEncoding("shift_jis"));
+                    sw.Write(Properties.Settings.Default.SendCount + "," + DateTime.Now + ",正常送信," +
                              Properties.Settings.Default.Send_Address + "," + Properties.Settings.Default.SendFileName + Environment.NewLine);
                     sw.Close();
                     //送信回数＋1する
-                    int iCnt = Properties.Settings.Default.SendCount;
-                    iCnt = iCnt +1;
-                    Properties.Settings.Default.SendCount = iCnt;
+                    Properties.Settings.Default.SendCount++;
                     Properties.Settings.Default.Save();
                 }
 			}
