@@ -515,7 +515,7 @@ namespace DropMail
 
 		//登録ユーザー枠チェック
 		private void UserRegist(){
-			//会社名のチェック
+			//ユーザー登録済みかのチェック
 			if(Properties.Settings.Default.Mail == "no"){
 				//送信回数チェック
 				if(Properties.Settings.Default.SendCount >= 11){
@@ -524,7 +524,7 @@ namespace DropMail
 					f3.ShowDialog(this);											//広告枠画面を表示(モーダル)
 					f3.Dispose();													//オブジェクトの開放
 				}//送信回数
-			} //会社名
+			} //ユーザー登録済み
 		}//end UserRegist
 
 	}
